@@ -1114,7 +1114,7 @@ namespace DiplomovaPraca
 
             // Only iterative mode is generated, as a sequential foreach. Any other mode is
             // reported and nothing is written for the region.
-            if (er.VratMode() != ExpansionRegion.ExpansionMode.Iterative)
+            if (er.VratMode() != ExpansionRegionMode.ITERATIVE)
             {
                 Vystup.ZobrazChybovyRetazec("V danom module je mozne generovanie iba z Expansion regionu (Id = " + er.VratId() + ") pracujuceho v mode 'iterative'");
                 return;

@@ -4,13 +4,6 @@ using System.Collections.Generic;
 namespace DiplomovaPraca {
 
     /// <summary>
-    /// Callback run for one element during code generation; listeners are attached through the
-    /// Pridaj* methods of Element.
-    /// </summary>
-    public delegate void GenerujKod(Element element);
-    public delegate void GenerujKodHranaZElementu(Element element, ActivityEdge hrana);
-
-    /// <summary>
     /// Base of every diagram node. Edges may first be recorded by id only and are resolved to
     /// objects later in PrepojOdkazyNaObjekty.
     /// </summary>

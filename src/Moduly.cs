@@ -165,7 +165,7 @@ namespace DiplomovaPraca{
                             // call action is recorded as an element the region can interrupt.
                             if (elementy.VratTypPoslednehoElementu() == TypElementu.INTERRUPTIBLEACTIVITYREGION){
                                 if (elementy.VratPoslednyElement() != null){
-                                    (elementy.VratPoslednyElement() as PomocneTriedy.InterruptibleActivityRegion).PridajInterruptingElement(akcia);
+                                    (elementy.VratPoslednyElement() as InterruptibleActivityRegion).PridajInterruptingElement(akcia);
                                 }
                             }
 
@@ -180,7 +180,7 @@ namespace DiplomovaPraca{
                         case "uml:Class":
                             // Class name and visibility are taken as they appear, without
                             // UpravNazov.
-                            PomocneTriedy.Class trieda = new PomocneTriedy.Class(citac["xmi:id"], citac["name"], citac["visibility"]);
+                            Class trieda = new Class(citac["xmi:id"], citac["name"], citac["visibility"]);
                             aktivitnyDiagram.PridajTriedu(trieda);
                             if (!citac.IsEmptyElement){
                                 // A class is pushed twice. It goes on the auxiliary stack so
@@ -247,9 +247,9 @@ namespace DiplomovaPraca{
                 if (citac.Name == "ownedAttribute" && citac["xmi:type"] != null){
                     switch (citac["xmi:type"]){
                         case "uml:Property":
-                            PomocneTriedy.Attribute atribut = new PomocneTriedy.Attribute(citac["xmi:id"], citac["name"], citac["visibility"]);
-                            if (elementy.VratPoslednyPomocnyElement() != null && (elementy.VratPoslednyPomocnyElement()) is PomocneTriedy.Class){
-                                (elementy.VratPoslednyPomocnyElement() as PomocneTriedy.Class).PridajAtribut(atribut);
+                            Attribute atribut = new Attribute(citac["xmi:id"], citac["name"], citac["visibility"]);
+                            if (elementy.VratPoslednyPomocnyElement() != null && (elementy.VratPoslednyPomocnyElement()) is Class){
+                                (elementy.VratPoslednyPomocnyElement() as Class).PridajAtribut(atribut);
                             }
                             if (!citac.IsEmptyElement){
                                 // The attribute goes on the auxiliary stack so a nested type tag
@@ -355,7 +355,7 @@ namespace DiplomovaPraca{
                             // one of the region's interruptible elements.
                             if (elementy.VratTypPoslednehoElementu() == TypElementu.INTERRUPTIBLEACTIVITYREGION){
                                 if (elementy.VratPoslednyElement() != null){
-                                    (elementy.VratPoslednyElement() as PomocneTriedy.InterruptibleActivityRegion).PridajInterruptingElement(akcia);
+                                    (elementy.VratPoslednyElement() as InterruptibleActivityRegion).PridajInterruptingElement(akcia);
                                 }
                             }
 
@@ -402,7 +402,7 @@ namespace DiplomovaPraca{
                                             hrana.NastavNazov(citac["name"]);
                                         }
                                         aktivitnyDiagram.PridajHranu(hrana);
-                                        InterruptibleActivityRegion regiom = elementy.VratPoslednyElement() as PomocneTriedy.InterruptibleActivityRegion;
+                                        InterruptibleActivityRegion regiom = elementy.VratPoslednyElement() as InterruptibleActivityRegion;
                                         regiom.PridajInterruptingEdge(hrana);
                                         Console.WriteLine("Interrupting edge in region");
 
@@ -427,7 +427,7 @@ namespace DiplomovaPraca{
                                             hrana.NastavNazov(citac["name"]);
                                         }
                                         aktivitnyDiagram.PridajHranu(hrana);
-                                        InterruptibleActivityRegion regiom = elementy.VratPoslednyElement() as PomocneTriedy.InterruptibleActivityRegion;
+                                        InterruptibleActivityRegion regiom = elementy.VratPoslednyElement() as InterruptibleActivityRegion;
                                         // Control flows contained in a region are registered
                                         // through the same method as interrupting edges, but
                                         // without the interrupting flag set on the edge.
@@ -469,7 +469,7 @@ namespace DiplomovaPraca{
                                             hrana.NastavNazov(citac["name"]);
                                         }
                                         aktivitnyDiagram.PridajHranu(hrana);
-                                        ExpansionRegion regiom = elementy.VratPoslednyElement() as PomocneTriedy.ExpansionRegion;
+                                        ExpansionRegion regiom = elementy.VratPoslednyElement() as ExpansionRegion;
                                         regiom.PridajContainingEdge(hrana);
                                         Console.WriteLine("Control flow in expansion region");
                                         break;
@@ -479,7 +479,7 @@ namespace DiplomovaPraca{
                                             hrana2.NastavNazov(citac["name"]);
                                         }
                                         aktivitnyDiagram.PridajHranu(hrana2);
-                                        ExpansionRegion regiom2 = elementy.VratPoslednyElement() as PomocneTriedy.ExpansionRegion;
+                                        ExpansionRegion regiom2 = elementy.VratPoslednyElement() as ExpansionRegion;
                                         regiom2.PridajContainingEdge(hrana2);
                                         Console.WriteLine("Object flow in expansion region");
                                         break;
@@ -511,7 +511,7 @@ namespace DiplomovaPraca{
                                         // The action is recorded as an interrupter only when the
                                         // container is an interruptible region. The as-cast
                                         // returns null for a behavior or an expansion region.
-                                        InterruptibleActivityRegion regiom = elementy.VratPoslednyElement() as PomocneTriedy.InterruptibleActivityRegion;
+                                        InterruptibleActivityRegion regiom = elementy.VratPoslednyElement() as InterruptibleActivityRegion;
                                         if (regiom != null){
                                             regiom.PridajInterruptingAcceptEventAction(akcia);
                                         }
@@ -568,7 +568,7 @@ namespace DiplomovaPraca{
                                         vstupnyParameter.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
                                         // This line expects the containing element to be a
                                         // Behavior.
-                                        Behavior spravanie = elementy.VratPoslednyElement() as PomocneTriedy.Behavior;
+                                        Behavior spravanie = elementy.VratPoslednyElement() as Behavior;
                                         spravanie.PridajParameter(vstupnyParameter);
                                         if (!citac.IsEmptyElement){
                                             elementy.VlozElement(TypElementu.ACTIVITYPARAMETERNODE, vstupnyParameter, null);
@@ -619,14 +619,14 @@ namespace DiplomovaPraca{
                                         // one type.
                                         ExpansionNode uzolRozsirujuciRegion = new ExpansionNode(citac["xmi:id"], Nazvy.UpravNazov(citac["name"]));
                                         uzolRozsirujuciRegion.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
-                                        if (elementy.VratPoslednyElement() is PomocneTriedy.ExpansionRegion){
-                                            (elementy.VratPoslednyElement() as PomocneTriedy.ExpansionRegion).PridajParameter(uzolRozsirujuciRegion);
+                                        if (elementy.VratPoslednyElement() is ExpansionRegion){
+                                            (elementy.VratPoslednyElement() as ExpansionRegion).PridajParameter(uzolRozsirujuciRegion);
                                         }
-                                        if (elementy.VratPoslednyElement() is PomocneTriedy.Behavior){
-                                            (elementy.VratPoslednyElement() as PomocneTriedy.Behavior).PridajParameter(uzolRozsirujuciRegion);
+                                        if (elementy.VratPoslednyElement() is Behavior){
+                                            (elementy.VratPoslednyElement() as Behavior).PridajParameter(uzolRozsirujuciRegion);
                                         }
-                                        if (elementy.VratPoslednyElement() is PomocneTriedy.CreateObjectAction){
-                                            (elementy.VratPoslednyElement() as PomocneTriedy.CreateObjectAction).NastavResult(uzolRozsirujuciRegion);
+                                        if (elementy.VratPoslednyElement() is CreateObjectAction){
+                                            (elementy.VratPoslednyElement() as CreateObjectAction).NastavResult(uzolRozsirujuciRegion);
                                         }
                                         aktivitnyDiagram.PridajUzol(uzolRozsirujuciRegion);
                                         if (!citac.IsEmptyElement){
@@ -661,7 +661,7 @@ namespace DiplomovaPraca{
                                         if (nazovSpravania == null || nazovSpravania == ""){
                                             nazovSpravania = "ObsluhaVynimky";
                                         }
-                                        Behavior spravanie = new PomocneTriedy.Behavior(citac["xmi:id"], PomocneTriedy.Nazvy.UpravNazov(nazovSpravania));
+                                        Behavior spravanie = new Behavior(citac["xmi:id"], PomocneTriedy.Nazvy.UpravNazov(nazovSpravania));
                                         spravanie.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
                                         aktivitnyDiagram.PridajSpravanie(spravanie);
 
@@ -842,7 +842,7 @@ namespace DiplomovaPraca{
                             // A parameter joins a behavior only when that behavior is directly on
                             // top of the stack. Otherwise it is created without an owner.
                             if (elementy.VratTypPoslednehoElementu() == TypElementu.BEHAVIOR && elementy.VratPoslednyElement() != null){
-                                Behavior spravanie = elementy.VratPoslednyElement() as PomocneTriedy.Behavior;
+                                Behavior spravanie = elementy.VratPoslednyElement() as Behavior;
                                 spravanie.PridajParameter(vstupnyParameter);
                             }
                             
@@ -855,7 +855,7 @@ namespace DiplomovaPraca{
                             ExpansionNode uzolRozsirujuciRegion = new ExpansionNode(citac["xmi:id"], Nazvy.UpravNazov(citac["name"]));
                             uzolRozsirujuciRegion.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
                             if (elementy.VratTypPoslednehoElementu() == TypElementu.BEHAVIOR && elementy.VratPoslednyElement() != null){
-                                Behavior spravanie = elementy.VratPoslednyElement() as PomocneTriedy.Behavior;
+                                Behavior spravanie = elementy.VratPoslednyElement() as Behavior;
                                 spravanie.PridajParameter(uzolRozsirujuciRegion);
                             }
                             // An expansion node nested in a create-object action is set as that
@@ -1019,27 +1019,27 @@ namespace DiplomovaPraca{
                         switch (elementy.VratTypPoslednehoElementu()){
                             case TypElementu.ACTIVITYPARAMETERNODE:
                                 if (elementy.VratPoslednyElement() != null){
-                                    PomocneTriedy.ActivityParameterNode parameter = elementy.VratPoslednyElement() as PomocneTriedy.ActivityParameterNode;
+                                    ActivityParameterNode parameter = elementy.VratPoslednyElement() as ActivityParameterNode;
                                     parameter.NastavTyp(citac["href"]);
                                     Console.WriteLine("Typ parametru");
                                 }
                                 break;
                             case TypElementu.EXPANSIONNODE:
                                 if (elementy.VratPoslednyElement() != null){
-                                    ExpansionNode uzolRozsirujuciRegion = elementy.VratPoslednyElement() as PomocneTriedy.ExpansionNode;
+                                    ExpansionNode uzolRozsirujuciRegion = elementy.VratPoslednyElement() as ExpansionNode;
                                     uzolRozsirujuciRegion.NastavTyp(citac["href"]);
                                     if (citac["href"] != null){
                                         // Each primitive expansion-node type also registers
                                         // "List<T>" as a predefined name. For example, a type read
                                         // as int adds "List<int>".
-                                        Nazvy.PridajPreddefinovanyTyp("List<" + (elementy.VratPoslednyElement() as PomocneTriedy.ExpansionNode).VratTyp() + ">");
+                                        Nazvy.PridajPreddefinovanyTyp("List<" + (elementy.VratPoslednyElement() as ExpansionNode).VratTyp() + ">");
                                     }
                                     Console.WriteLine("Typ parametru");
                                 }
                                 break;
                             case TypElementu.OUTPUTPIN:
                                 if (elementy.VratPoslednyElement() != null){
-                                    OutputPin vystupnyPin = elementy.VratPoslednyElement() as PomocneTriedy.OutputPin;
+                                    OutputPin vystupnyPin = elementy.VratPoslednyElement() as OutputPin;
                                     vystupnyPin.NastavTyp(citac["href"]);
                                     Console.WriteLine("Typ vystupneho pinu");
                                 }
@@ -1049,28 +1049,28 @@ namespace DiplomovaPraca{
                         switch (elementy.VratTypPoslednehoElementu()){
                             case TypElementu.ACTIVITYPARAMETERNODE:
                                 if (elementy.VratPoslednyElement() != null){
-                                    PomocneTriedy.ActivityParameterNode parameter = elementy.VratPoslednyElement() as PomocneTriedy.ActivityParameterNode;
+                                    ActivityParameterNode parameter = elementy.VratPoslednyElement() as ActivityParameterNode;
                                     parameter.NastavTypId(citac["xmi:idref"]);
                                     Console.WriteLine("Typ parametru");
                                 }
                                 break;
                             case TypElementu.EXPANSIONNODE:
                                 if (elementy.VratPoslednyElement() != null){
-                                    ExpansionNode uzolRozsirujuciRegion = elementy.VratPoslednyElement() as PomocneTriedy.ExpansionNode;
+                                    ExpansionNode uzolRozsirujuciRegion = elementy.VratPoslednyElement() as ExpansionNode;
                                     uzolRozsirujuciRegion.NastavTypId(citac["xmi:idref"]);
                                     Console.WriteLine("Typ parametru");
                                 }
                                 break;
                             case TypElementu.OUTPUTPIN:
                                 if (elementy.VratPoslednyElement() != null){
-                                    OutputPin vystupnyPin = (elementy.VratPoslednyElement() as PomocneTriedy.OutputPin);
+                                    OutputPin vystupnyPin = (elementy.VratPoslednyElement() as OutputPin);
                                     vystupnyPin.NastavTypId(citac["xmi:idref"]);
                                     Console.WriteLine("Typ vystupneho pinu");
                                 }
                                 break;
                             case TypElementu.ATTRIBUTE:
                                 if (elementy.VratPoslednyPomocnyElement() != null){
-                                    PomocneTriedy.Attribute atribut = elementy.VratPoslednyPomocnyElement() as PomocneTriedy.Attribute;
+                                    Attribute atribut = elementy.VratPoslednyPomocnyElement() as Attribute;
                                     atribut.NastavTyp(citac["xmi:idref"]);
                                     Console.WriteLine("Typ atributu");
                                 }
