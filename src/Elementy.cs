@@ -117,12 +117,11 @@ namespace DiplomovaPraca
         }
         
         /// <summary>
-        /// Walks down from the top but stops before index 0, so an entry at the bottom of the stack
-        /// is never returned.
+        /// Walks down from the top to the bottom of the stack.
         /// </summary>
         public Behavior VratSpravanie()
         {
-            for (int i = (elementy.Count - 1); i > 0; i--)
+            for (int i = (elementy.Count - 1); i >= 0; i--)
             {
                 if (elementy[i].VratTyp() == TypElementu.BEHAVIOR)
                 {
@@ -134,7 +133,7 @@ namespace DiplomovaPraca
 
         public Behavior VratStrukturovaneSpravanie()
         {
-            for (int i = (elementy.Count - 1); i > 0; i--)
+            for (int i = (elementy.Count - 1); i >= 0; i--)
             {
                 if (elementy[i].VratTyp() == TypElementu.BEHAVIOR&&(elementy[i].VratElement() as Behavior).JeStrukturovana())
                 {
@@ -146,11 +145,11 @@ namespace DiplomovaPraca
 
 
         /// <summary>
-        /// Returns the nearest entry of the given kind from the top, again skipping index 0.
+        /// Returns the nearest entry of the given kind from the top.
         /// </summary>
         public Element VratNajblizsiElementDanehoTypu(TypElementu typ)
         {
-            for (int i = (elementy.Count - 1); i > 0; i--)
+            for (int i = (elementy.Count - 1); i >= 0; i--)
             {
                 if (elementy[i].VratTyp() == typ)
                 {

@@ -334,9 +334,11 @@ namespace DiplomovaPraca{
                         case "uml:InterruptibleActivityRegion":
                             InterruptibleActivityRegion regiom = new InterruptibleActivityRegion(citac["xmi:id"]);
                             regiom.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
-                            // Unlike other handlers, the region is pushed even for an empty tag.
-                            // The same end-tag block pops it.
-                            elementy.VlozElement(TypElementu.INTERRUPTIBLEACTIVITYREGION, regiom, null);
+                            // As in the other handlers, the region is pushed only for a non-empty
+                            // tag, whose end tag pops it.
+                            if (!citac.IsEmptyElement){
+                                elementy.VlozElement(TypElementu.INTERRUPTIBLEACTIVITYREGION, regiom, null);
+                            }
                             aktivitnyDiagram.PridajUzol(regiom);
                             Console.WriteLine("Interruptible activity region");
                             break;
