@@ -465,11 +465,12 @@ namespace DiplomovaPraca
             lokalnePrejdeneUzly.Clear();
         }
         /// <summary>
-        /// Odoberie uzol z prejdenych uzlov
+        /// Odoberie uzol z prejdenych uzlov a vynuluje jeho pocet uskutocnenych vstupov
         /// </summary>
         /// <param name="mazanyUzol">Uzol, ktory ma byt odobrany</param>
         public void VynulujUzol(Element mazanyUzol)
         {
+            mazanyUzol.NastavPocetUskutocnenychVstupov(0);
             foreach (Element uzol in prejdeneUzly)
             {
                 if (uzol.VratId() == mazanyUzol.VratId())

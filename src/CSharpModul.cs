@@ -846,7 +846,7 @@ namespace DiplomovaPraca
                 Vystup.ZobrazChybovyRetazec("Decision node s id(" + dn.VratId() + ") nesmie obsahovat viac ako jeden vstup");
             // A decision with only an else branch would give an else with no if before it, so it
             // is reported.
-            if (dn.outgoing.Count == 1 && dn.outgoing[0].VratPodmienku().Equals("else", StringComparison.OrdinalIgnoreCase))
+            if (dn.outgoing.Count == 1 && dn.outgoing[0].VratPodmienku() != null && dn.outgoing[0].VratPodmienku().Equals("else", StringComparison.OrdinalIgnoreCase))
                 Vystup.ZobrazChybovyRetazec("Decision node s id(" + dn.VratId() + ") nesmie obsahovat samostatnu else vetvu");
         }
 
@@ -973,8 +973,8 @@ namespace DiplomovaPraca
             // A thread is tracked in two maps. vlakna keeps every thread for the later Join calls.
             // vlaknaGenerovanie holds only threads whose delegate body is still open and is
             // emptied as the bodies are closed.
-            vlakna.Add(hrana, premennaDelegate);
-            vlaknaGenerovanie.Add(hrana, premennaDelegate);
+            vlakna[hrana] = premennaDelegate;
+            vlaknaGenerovanie[hrana] = premennaDelegate;
             Vystup.ZobrazRetazec(VratIndentaciu() + String.Format("Thread {0} = new Thread(delegate()", premennaDelegate), cielovySubor);  //vytvor Thread
             Vystup.ZobrazRetazec(VratIndentaciu() + "{", cielovySubor);
             indentacia++;

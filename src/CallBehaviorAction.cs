@@ -105,7 +105,7 @@ namespace DiplomovaPraca
                 {
                     // Pre kazdu pchajucu hranu pozri ci pochadza z akcie (alebo riadiaceho uzlu) s naplneny vystupom.
                     ActivityEdge ae = parameter.incoming[0];
-                    if (ae.VratSource() != null && ae.VratSource() is ObjectNode)
+                    if (ae.VratSource() != null && ae.VratSource() is ObjectNode && !(ae.VratSource() is OutputPin))
                     {
                         Behavior ownerBehavior = (ae.VratSource() as ObjectNode).VratSpravanie();
                         // An object node counts as ready when it has no owning behavior, when it
@@ -136,7 +136,11 @@ namespace DiplomovaPraca
                         }
                     }
                     else
+                    {
                         Vystup.ZobrazChybovyRetazec(string.Format("Hrana s id({0}) nesmie byt napojena na element s id({1})", ae.VratId(), ae.VratSource().VratId()));
+                        suNaplneneVsetkyVstupy = false;
+                        break;
+                    }
                 }
                 else
                 {
