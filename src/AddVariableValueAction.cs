@@ -24,8 +24,8 @@ namespace DiplomovaPraca
             : base(id)
         {
             value = null;
-            // Replacing is the default until NastavIsReplaceAll sets otherwise.
-            isReplaceAll = true;
+            // Adding is the default until NastavIsReplaceAll sets otherwise.
+            isReplaceAll = false;
         }
         /// <summary>
         /// Metoda ktora nastavi objekt, ktory v sebe nesie novu hodnotu premennej.

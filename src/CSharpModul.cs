@@ -71,6 +71,8 @@ namespace DiplomovaPraca
         public void GenerujKodZaciatok(ActivityDiagram ad)
         {
             //Pridanie importov každej tird kotrý sa v kóde vyuívajú
+            Vystup.ZobrazRetazec("using System;", cielovySubor);
+            Vystup.ZobrazRetazec("using System.Collections.Generic;", cielovySubor);
             Vystup.ZobrazRetazec("using System.Threading;", cielovySubor);
 
             if (ad != null)
@@ -126,6 +128,7 @@ namespace DiplomovaPraca
                     if (vystPar is ExpansionNode)
                     {
                         typNavratovejHodnoty = "List<" + typNavratovejHodnoty + ">";
+                        Nazvy.PridajPreddefinovanyTyp(typNavratovejHodnoty);
                     }
                     Nazvy.PridajNazovVystupnejTriedy(typNavratovejHodnoty, spravanie);
                 }
@@ -1337,14 +1340,14 @@ namespace DiplomovaPraca
                 String defHodnota = "";
                 // Default values: String starts as "" and int starts as 0. Other types use new
                 // T(). A collection result becomes List<T> and is always created with new, because
-                // the default is chosen before the List wrapping.
+                // the List wrapping comes before the default is chosen.
+                if (coa.VratResult() is ExpansionNode)
+                    objTyp = String.Format("List<{0}>", objTyp);
+
                 if (objTyp == "String")
                     defHodnota = "\"\"";
                 if (objTyp == "int")
                     defHodnota = "0";
-
-                if (coa.VratResult() is ExpansionNode)
-                    objTyp = String.Format("List<{0}>", objTyp);
 
                 if (defHodnota == "")
                     Vystup.ZobrazRetazec(VratIndentaciu() + String.Format("{0} {1} = new {0}();", objTyp, objNazov), cielovySubor);
@@ -1366,7 +1369,7 @@ namespace DiplomovaPraca
             if (avva.VratValue() == null)
                 Vystup.ZobrazChybovyRetazec("AddVariableValueAction s id(" + avva.VratId() + ") musi obsahovat vstupny pin");
 
-            String priradit = (avva.IsReplaceAll()) ? "+=" : "=";
+            String priradit = (avva.IsReplaceAll()) ? "=" : "+=";
             bool variable = false;
             foreach (ActivityEdge edge in avva.incoming)
             {
@@ -1639,7 +1642,8 @@ namespace DiplomovaPraca
             }
             if (test)
             {
-                premennaKtoruOdosielam = Nazvy.VratNazovVystupnehoObjektu(instSpecObj);
+                premennaKtoruOdosielam = instSpecObj.VratName();
+                Nazvy.PridajNazovVystupnehoObjektu(premennaKtoruOdosielam, instSpecObj);
                 Vystup.ZobrazRetazec(VratIndentaciu() + instSpecObj.VratTyp() + " " + premennaKtoruOdosielam + " = new " + instSpecObj.VratTyp() + "();", cielovySubor);
                 GenerujKodZaciatok_InstanceSpecification(instSpecObj);
             }
