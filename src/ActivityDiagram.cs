@@ -440,10 +440,10 @@ namespace DiplomovaPraca
                 {
                     GenerujKodPociatocnyUzol(uzly[i] as InitialNode);
                     Generuj(uzly[i], false, (uzly[i] as InitialNode).VratSpravanie());
-                    for (int j = 0; j < uzlyCakajuceNaVsetkyVstupy.Count; j++)
+                    for (int j = uzlyCakajuceNaVsetkyVstupy.Count; j > 0 && uzlyCakajuceNaVsetkyVstupy.Count > 0; j--)
                     {
-                        GenerovanieElementu element = uzlyCakajuceNaVsetkyVstupy[j];
-                        uzlyCakajuceNaVsetkyVstupy.RemoveAt(j);
+                        GenerovanieElementu element = uzlyCakajuceNaVsetkyVstupy[0];
+                        uzlyCakajuceNaVsetkyVstupy.RemoveAt(0);
                         Generuj(element.VratElement(), element.VratLokalne(), element.VratSpravanie());
                     }
                     GenerujKodKoncovyUzol(uzly[i] as InitialNode);
@@ -488,10 +488,10 @@ namespace DiplomovaPraca
         /// <param name="spravanie">Spravanie, v ktorom sa nachadza dany uzol</param>
         public void Generuj(Element element, bool lokalne, Behavior spravanie)
         {
-            for (int i = 0; i < uzlyCakajuceNaVsetkyVstupy.Count; i++)
+            for (int i = uzlyCakajuceNaVsetkyVstupy.Count; i > 0 && uzlyCakajuceNaVsetkyVstupy.Count > 0; i--)
             {
-                GenerovanieElementu element1 = uzlyCakajuceNaVsetkyVstupy[i];
-                uzlyCakajuceNaVsetkyVstupy.RemoveAt(i);
+                GenerovanieElementu element1 = uzlyCakajuceNaVsetkyVstupy[0];
+                uzlyCakajuceNaVsetkyVstupy.RemoveAt(0);
                 Generuj(element1.VratElement(), element1.VratLokalne(), element1.VratSpravanie());
             }
             if (element is ActivityParameterNode)

@@ -1730,8 +1730,8 @@ namespace DiplomovaPraca
             // of whether each end belongs to a behavior and whether the node is an input.
             if ((((zdroj is ExpansionNode && (ciel is ExpansionNode) == false) || ((zdroj is ExpansionNode) == false && ciel is ExpansionNode)) && zdroj.VratSpravanie() != null && ciel.VratSpravanie() != null)
                 || (zdroj is ExpansionNode && (ciel is ExpansionNode) == false && zdroj.VratSpravanie() == null && ciel.VratSpravanie() != null && (zdroj as ExpansionNode).JeVstupny() == false)
-                || (zdroj is ExpansionNode && (ciel is ExpansionNode) == false && zdroj.VratSpravanie() == null && ciel.VratSpravanie() == null && (zdroj as ExpansionNode).JeVstupny() == false && (ciel as ExpansionNode).JeVstupny() == false)
-                || (zdroj is ExpansionNode && (ciel is ExpansionNode) == false && zdroj.VratSpravanie() == null && ciel.VratSpravanie() == null && (zdroj as ExpansionNode).JeVstupny() && (ciel as ExpansionNode).JeVstupny())
+                || (zdroj is ExpansionNode && (ciel is ExpansionNode) == false && zdroj.VratSpravanie() == null && ciel.VratSpravanie() == null && (zdroj as ExpansionNode).JeVstupny() == false && (ciel as ExpansionNode)?.JeVstupny() == false)
+                || (zdroj is ExpansionNode && (ciel is ExpansionNode) == false && zdroj.VratSpravanie() == null && ciel.VratSpravanie() == null && (zdroj as ExpansionNode).JeVstupny() && (ciel as ExpansionNode)?.JeVstupny() == true)
                 )
             {
                 String ztypPar = "";

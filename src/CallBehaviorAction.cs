@@ -137,7 +137,7 @@ namespace DiplomovaPraca
                     }
                     else
                     {
-                        Vystup.ZobrazChybovyRetazec(string.Format("Hrana s id({0}) nesmie byt napojena na element s id({1})", ae.VratId(), ae.VratSource().VratId()));
+                        Vystup.ZobrazChybovyRetazec(string.Format("Hrana s id({0}) nesmie byt napojena na element s id({1})", ae.VratId(), ae.VratSource()?.VratId()));
                         suNaplneneVsetkyVstupy = false;
                         break;
                     }

@@ -9,7 +9,8 @@ namespace DiplomovaPraca {
         private Action sourceAction;
         private string defaultValue;
 
-        public InputPin(string id, string visibility) : base(id, visibility) {
+        public InputPin(string id, string visibility) : base(id) {
+            NastavVisibility(visibility);
         }
 
         public void NastavZdrojovuAkciu(Action sourceAction) {

@@ -141,8 +141,8 @@ namespace DiplomovaPraca{
                 (instanciaModulu as IModul).VlastneSpracovanieXMI(citac);
                 
                 // Activities, classes and instance specifications appear as packagedElement. Any
-                // other xmi:type still pushes an INY placeholder, so the stack stays paired with
-                // the pop in the end-tag block.
+                // other non-empty xmi:type still pushes an INY placeholder, so the stack stays
+                // paired with the pop in the end-tag block.
                 if (citac.Name == "packagedElement" && citac["xmi:type"] != null){
                     switch (citac["xmi:type"]){
                         case "uml:Activity":
@@ -203,7 +203,9 @@ namespace DiplomovaPraca{
                             }
                             break;
                         default:
-                            elementy.VlozElement(TypElementu.INY, null, null);
+                            if (!citac.IsEmptyElement){
+                                elementy.VlozElement(TypElementu.INY, null, null);
+                            }
                             break;
                     }
                 }
@@ -217,7 +219,7 @@ namespace DiplomovaPraca{
                     elementy.ZrusPoslednyElement();
                 }
                 
-                // ownedElement carries exception handlers. An unknown type pushes an INY
+                // ownedElement carries exception handlers. An unknown non-empty type pushes an INY
                 // placeholder so the end-tag pop stays paired.
                 if (citac.Name == "ownedElement" && citac["xmi:type"] != null){
                     switch (citac["xmi:type"]){
@@ -234,7 +236,9 @@ namespace DiplomovaPraca{
                             Console.WriteLine("Exception handler");
                             break;
                         default:
-                            elementy.VlozElement(TypElementu.INY, null, null);
+                            if (!citac.IsEmptyElement){
+                                elementy.VlozElement(TypElementu.INY, null, null);
+                            }
                             break;
                     }
                 }
@@ -261,7 +265,9 @@ namespace DiplomovaPraca{
                             Console.WriteLine("Attribute");
                             break;
                         default:
-                            elementy.VlozElement(TypElementu.INY, null, null);
+                            if (!citac.IsEmptyElement){
+                                elementy.VlozElement(TypElementu.INY, null, null);
+                            }
                             break;
                     }
                 }
@@ -289,7 +295,9 @@ namespace DiplomovaPraca{
                             Console.WriteLine("Inicializacna hodnota atributu");
                             break;
                         default:
-                            elementy.VlozElement(TypElementu.INY, null, null);
+                            if (!citac.IsEmptyElement){
+                                elementy.VlozElement(TypElementu.INY, null, null);
+                            }
                             break;
                     }
                 }
@@ -327,7 +335,7 @@ namespace DiplomovaPraca{
                 }
                 
                 // group elements carry interruptible regions, structured activity nodes and
-                // expansion regions. An unknown type pushes INY to keep the stack paired.
+                // expansion regions. An unknown non-empty type pushes INY to keep the stack paired.
                 if (citac.Name == "group" && citac["xmi:type"] != null){
                     switch (citac["xmi:type"]){
                         //interrupter
@@ -381,7 +389,9 @@ namespace DiplomovaPraca{
                             Console.WriteLine("Expansion region");
                             break;
                         default:
-                            elementy.VlozElement(TypElementu.INY, null, null);
+                            if (!citac.IsEmptyElement){
+                                elementy.VlozElement(TypElementu.INY, null, null);
+                            }
                             break;
                     }
                 }
@@ -491,7 +501,8 @@ namespace DiplomovaPraca{
                     }
                 }
                 // containedNode is handled the same way inside interruptible regions, behaviors
-                // and expansion regions. With other containers the node is ignored.
+                // and expansion regions. With other containers, or of another type, the node is
+                // ignored, and a non-empty one pushes INY for its end tag to pop.
                 if (citac.Name == "containedNode"){
                     switch (elementy.VratTypPoslednehoElementu()){
                         case TypElementu.INTERRUPTIBLEACTIVITYREGION:
@@ -636,7 +647,17 @@ namespace DiplomovaPraca{
                                         }
                                         Console.WriteLine("Expansion node");
                                         break;
+                                    default:
+                                        if (!citac.IsEmptyElement){
+                                            elementy.VlozElement(TypElementu.INY, null, null);
+                                        }
+                                        break;
                                 }
+                            }
+                            break;
+                        default:
+                            if (citac["xmi:type"] != null && !citac.IsEmptyElement){
+                                elementy.VlozElement(TypElementu.INY, null, null);
                             }
                             break;
                     }
@@ -747,7 +768,9 @@ namespace DiplomovaPraca{
                             Console.WriteLine("Object flow");
                             break;
                         default:
-                            elementy.VlozElement(TypElementu.INY, null, null);
+                            if (!citac.IsEmptyElement){
+                                elementy.VlozElement(TypElementu.INY, null, null);
+                            }
                             break;
                     }
                 }
@@ -941,7 +964,9 @@ namespace DiplomovaPraca{
                             Console.WriteLine("Send signal action");
                             break;
                         default:
-                            elementy.VlozElement(TypElementu.INY, null, null);
+                            if (!citac.IsEmptyElement){
+                                elementy.VlozElement(TypElementu.INY, null, null);
+                            }
                             break;
                     }
                 }
@@ -967,7 +992,9 @@ namespace DiplomovaPraca{
                             Console.WriteLine("Output pin");
                             break;
                         default:
-                            elementy.VlozElement(TypElementu.INY, null, null);
+                            if (!citac.IsEmptyElement){
+                                elementy.VlozElement(TypElementu.INY, null, null);
+                            }
                             break;
                     }
                 }
@@ -999,7 +1026,9 @@ namespace DiplomovaPraca{
                             Console.WriteLine("Input pin");
                             break;
                         default:
-                            elementy.VlozElement(TypElementu.INY, null, null);
+                            if (!citac.IsEmptyElement){
+                                elementy.VlozElement(TypElementu.INY, null, null);
+                            }
                             break;
                     }
                 }

@@ -7,7 +7,8 @@ namespace DiplomovaPraca {
     public class OutputPin : ObjectNode {
         private Action sourceAction;
 
-        public OutputPin(string id, string visibility) : base(id, visibility) {
+        public OutputPin(string id, string visibility) : base(id) {
+            NastavVisibility(visibility);
         }
 
         public void NastavZdrojovuAkciu(Action sourceAction) {

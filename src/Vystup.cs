@@ -74,13 +74,14 @@ namespace DiplomovaPraca
                 // The path is the configured target folder joined with the dictionary key by a
                 // backslash; a key holding its own folder separators lands in a subfolder, which
                 // must already exist or the StreamWriter throws.
-                TextWriter tw = new StreamWriter(Properties.Settings.Default.CielovyAdresar + "\\" + key);
-                // WriteLine adds one more line break after content that already ends with "\r" for
-                // each appended piece.
-                tw.WriteLine(subory[key]);
-                // Close is reached only when the write succeeds; an exception from the writer
-                // leaves this file handle open and stops the remaining files.
-                tw.Close();
+                // The using block closes the file also when the write throws; the exception still
+                // stops the remaining files.
+                using (TextWriter tw = new StreamWriter(Properties.Settings.Default.CielovyAdresar + "\\" + key))
+                {
+                    // WriteLine adds one more line break after content that already ends with "\r"
+                    // for each appended piece.
+                    tw.WriteLine(subory[key]);
+                }
             }
         }
 

@@ -230,7 +230,7 @@ namespace DiplomovaPraca.PomocneTriedy
             for (int i = 0; i < noyNazov.Length; i++)
             {
                 if (((noyNazov[i] >= 'A' && noyNazov[i] <= 'Z') || (noyNazov[i] >= 'a' && noyNazov[i] <= 'z') ||    // povolene znaky: [A..Za..z]
-                    ((noyNazov[i] >= '0' && noyNazov[i] <= '9') && i != 0) || (noyNazov[i]) == '_'))                // povolene znaky: [0..9] + [_] - nazov nesmie zacinat s cislom
+                    ((noyNazov[i] >= '0' && noyNazov[i] <= '9') && normalizovanyNazov != "") || (noyNazov[i]) == '_'))                // povolene znaky: [0..9] + [_] - nazov nesmie zacinat s cislom
                 {
                     normalizovanyNazov += noyNazov[i];
                 }
