@@ -28,14 +28,14 @@ namespace DiplomovaPraca
         {
             // An unmapped name passes through unchanged, so lookups never return null for a
             // non-null input.
-            string noyTyp = povodnyTyp;
+            string novyTyp = povodnyTyp;
             
             if (mapovanie.ContainsKey(povodnyTyp))
             {
-                noyTyp = mapovanie[povodnyTyp].ToString();
+                novyTyp = mapovanie[povodnyTyp];
             }
 
-            return noyTyp;
+            return novyTyp;
         }
     }
 }

@@ -15,9 +15,9 @@ namespace DiplomovaPraca.PomocneTriedy
 
         private static List<string> preddefinovaneTypy;         // zoznam preddefinovanych typov
 
-        private static List<Nazov> nazvyVysputnychTried;        // zoznam nazvov vystupnych tried a ich elementov
+        private static List<Nazov> nazvyVystupnychTried;        // zoznam nazvov vystupnych tried a ich elementov
 
-        private static List<Nazov> nazvyVysputnychObjektov;     // zoznam nazvov vystupnych objektov a ich elementov
+        private static List<Nazov> nazvyVystupnychObjektov;     // zoznam nazvov vystupnych objektov a ich elementov
 
         /// <summary>
         /// One shared generator so quick successive calls don't produce the same suffix.
@@ -29,8 +29,8 @@ namespace DiplomovaPraca.PomocneTriedy
             random = new Random();
 
             nazvy = new List<Nazov>();
-            nazvyVysputnychTried = new List<Nazov>();
-            nazvyVysputnychObjektov = new List<Nazov>();
+            nazvyVystupnychTried = new List<Nazov>();
+            nazvyVystupnychObjektov = new List<Nazov>();
 
             preddefinovaneTypy = new List<string>();
         }
@@ -61,34 +61,34 @@ namespace DiplomovaPraca.PomocneTriedy
         {
             // New name is computed once and applied to the matching entry in all three lists so
             // they stay in step.
-            string noyNazov = UpravNazov(nazov);
+            string novyNazov = UpravNazov(nazov);
 
             foreach (Nazov n in nazvy)
             {
                 if (n.VratNazov().Equals(nazov))
                 {
-                    n.NastavNazov(noyNazov);
+                    n.NastavNazov(novyNazov);
                     // Only the first match in each list is renamed; the element gets the new name
                     // as well.
-                    n.VratElement().NastavName(noyNazov, true);
+                    n.VratElement().NastavName(novyNazov, true);
                     break;
                 }
             }
 
-            foreach (Nazov n in nazvyVysputnychTried)
+            foreach (Nazov n in nazvyVystupnychTried)
             {
                 if (n.VratNazov().Equals(nazov))
                 {
-                    n.NastavNazov(noyNazov);
+                    n.NastavNazov(novyNazov);
                     break;
                 }
             }
 
-            foreach (Nazov n in nazvyVysputnychObjektov)
+            foreach (Nazov n in nazvyVystupnychObjektov)
             {
                 if (n.VratNazov().Equals(nazov))
                 {
-                    n.NastavNazov(noyNazov);
+                    n.NastavNazov(novyNazov);
                     break;
                 }
             }
@@ -107,7 +107,7 @@ namespace DiplomovaPraca.PomocneTriedy
             // Output names also go into the general list so uniqueness checks include them.
             PridajNazov(nazov, element);
 
-            nazvyVysputnychTried.Add(new Nazov(nazov, element));
+            nazvyVystupnychTried.Add(new Nazov(nazov, element));
         }
 
         // metoda prida novy nazov vystupneho objektu
@@ -115,7 +115,7 @@ namespace DiplomovaPraca.PomocneTriedy
         {
             PridajNazov(nazov, element);
 
-            nazvyVysputnychObjektov.Add(new Nazov(nazov, element));
+            nazvyVystupnychObjektov.Add(new Nazov(nazov, element));
         }
 
         // metoda zrusi nazov
@@ -132,20 +132,20 @@ namespace DiplomovaPraca.PomocneTriedy
                 }
             }
 
-            foreach (Nazov n in nazvyVysputnychObjektov)
+            foreach (Nazov n in nazvyVystupnychObjektov)
             {
                 if (n.VratNazov().Equals(nazov))
                 {
-                    nazvyVysputnychObjektov.Remove(n);
+                    nazvyVystupnychObjektov.Remove(n);
                     break;
                 }
             }
 
-            foreach (Nazov n in nazvyVysputnychTried)
+            foreach (Nazov n in nazvyVystupnychTried)
             {
                 if (n.VratNazov().Equals(nazov))
                 {
-                    nazvyVysputnychTried.Remove(n);
+                    nazvyVystupnychTried.Remove(n);
                     break;
                 }
             }
@@ -182,7 +182,7 @@ namespace DiplomovaPraca.PomocneTriedy
         // vrati nazov vystupnej triedy
         public static string VratNazovVystupnejTriedy(Element element)
         {
-            foreach (Nazov n in nazvyVysputnychTried)
+            foreach (Nazov n in nazvyVystupnychTried)
             {
                 if (n.VratElement() == element)
                 {
@@ -197,7 +197,7 @@ namespace DiplomovaPraca.PomocneTriedy
         // vrati nazov vystupneho objektu
         public static string VratNazovVystupnehoObjektu(Element element)
         {
-            foreach (Nazov n in nazvyVysputnychObjektov)
+            foreach (Nazov n in nazvyVystupnychObjektov)
             {
                 if (n.VratElement() == element)
                 {
@@ -221,18 +221,18 @@ namespace DiplomovaPraca.PomocneTriedy
                 return "";
             }
 
-            string noyNazov = nazov.Replace(" ", "_");      // medzery medzi slovami nahradi sa znakmi [_]
+            string novyNazov = nazov.Replace(" ", "_");      // medzery medzi slovami nahradi sa znakmi [_]
 
             string normalizovanyNazov = "";                 // normalizovany nazov
 
             // Example: "2 nd item!" becomes "_nd_item": the space turns into an underscore and the
             // leading digit and "!" are dropped.
-            for (int i = 0; i < noyNazov.Length; i++)
+            for (int i = 0; i < novyNazov.Length; i++)
             {
-                if (((noyNazov[i] >= 'A' && noyNazov[i] <= 'Z') || (noyNazov[i] >= 'a' && noyNazov[i] <= 'z') ||    // povolene znaky: [A..Za..z]
-                    ((noyNazov[i] >= '0' && noyNazov[i] <= '9') && normalizovanyNazov != "") || (noyNazov[i]) == '_'))                // povolene znaky: [0..9] + [_] - nazov nesmie zacinat s cislom
+                if (((novyNazov[i] >= 'A' && novyNazov[i] <= 'Z') || (novyNazov[i] >= 'a' && novyNazov[i] <= 'z') ||    // povolene znaky: [A..Za..z]
+                    ((novyNazov[i] >= '0' && novyNazov[i] <= '9') && normalizovanyNazov != "") || (novyNazov[i]) == '_'))                // povolene znaky: [0..9] + [_] - nazov nesmie zacinat s cislom
                 {
-                    normalizovanyNazov += noyNazov[i];
+                    normalizovanyNazov += novyNazov[i];
                 }
             }
 
@@ -244,20 +244,20 @@ namespace DiplomovaPraca.PomocneTriedy
         // 2) zaroven uprava aby bol nazov jednoznacny(unupravnene) a prida sa na koniec nahodny retazec - NOVY NAZOV
         public static string UpravNazov(string nazov)
         {
-            string noyNazov = NormalizujNazov(nazov);
+            string novyNazov = NormalizujNazov(nazov);
 
-            string upravenyNazov = noyNazov;
+            string upravenyNazov = novyNazov;
 
             // A suffix is added only when the normalised name is already in use.
             if (ObsahujeNazov(upravenyNazov))
             {
-                upravenyNazov = VygenerujJednoznacnyNazov(noyNazov);
+                upravenyNazov = VygenerujJednoznacnyNazov(novyNazov);
             }
 
             return upravenyNazov;
         }
 
-        // metoda vrati jednoznacny nazov(dany prefixom - noyNazov v predososlej metode)
+        // metoda vrati jednoznacny nazov(dany prefixom - novyNazov v predososlej metode)
         public static string VygenerujJednoznacnyNazov(string prefix)
         {
             string postfix = ""; 
@@ -291,8 +291,8 @@ namespace DiplomovaPraca.PomocneTriedy
             // Resets all lists together; clearing only some would leave renames and lookups out of
             // step.
             nazvy.Clear();
-            nazvyVysputnychTried.Clear();
-            nazvyVysputnychObjektov.Clear();
+            nazvyVystupnychTried.Clear();
+            nazvyVystupnychObjektov.Clear();
             preddefinovaneTypy.Clear();
         }
     }
