@@ -19,13 +19,13 @@ namespace DiplomovaPraca {
         /// PreusporiadajHrany and by linking decides this.
         /// </summary>
         public Boolean JeHranaPrvaZKtorejJeGenerovanyKod(ActivityEdge hrana) {
-            Boolean generujZnova = false;
+            Boolean jePrva = false;
             if (outgoing.Count > 0) {
                 if (outgoing[0].VratId() == hrana.VratId()) {
-                    generujZnova = true;
+                    jePrva = true;
                 }
             }
-            return generujZnova;
+            return jePrva;
         }
 
         /// <summary>
@@ -33,17 +33,17 @@ namespace DiplomovaPraca {
         /// on a cycle comes before it.
         /// </summary>
         public Boolean JePredHranouInaKtoraNeleziNaCykle(ActivityEdge hrana) {
-            Boolean kodPredchdzajucejHranyBolZanereny = false;
+            Boolean jePredHranouIna = false;
             foreach (ActivityEdge edge in outgoing) {
                 if (edge.VratId() == hrana.VratId()) {
                     break;
                 }
                 else if (!edge.LeziNaCykle()) {
-                    kodPredchdzajucejHranyBolZanereny = true;
+                    jePredHranouIna = true;
                     break;
                 }
             }
-            return kodPredchdzajucejHranyBolZanereny;
+            return jePredHranouIna;
         }
 
         /// <summary>

@@ -48,31 +48,30 @@ namespace DiplomovaPraca {
         private Boolean JeVstupnyVExpansionRegion() {
             Boolean jeVstupny = true;
 
-            ExpansionRegion vyrKruznice = this.VratRegion();
-            if (vyrKruznice != null) {
+            if (region != null) {
                 if (outgoing.Count > 0) {
-                    Boolean sukoroutgoing;
+                    Boolean jeVRegione;
                     foreach (ActivityEdge h in outgoing) {
-                        sukoroutgoing = false;
-                        foreach (ActivityEdge hVyr in vyrKruznice.VratContainingEdges()) {
-                            if (hVyr.VratId() == h.VratId()) {
-                                sukoroutgoing = true;
+                        jeVRegione = false;
+                        foreach (ActivityEdge hRegionu in region.VratContainingEdges()) {
+                            if (hRegionu.VratId() == h.VratId()) {
+                                jeVRegione = true;
                             }
                         }
-                        if (!sukoroutgoing) {
+                        if (!jeVRegione) {
                             jeVstupny = false;
                         }
                     }
                 } else if (incoming.Count > 0) {
-                    Boolean suKoroincoming;
+                    Boolean jeVRegione;
                     foreach (ActivityEdge h in incoming) {
-                        suKoroincoming = false;
-                        foreach (ActivityEdge hVyr in vyrKruznice.VratContainingEdges()) {
-                            if (hVyr.VratId() == h.VratId()) {
-                                suKoroincoming = true;
+                        jeVRegione = false;
+                        foreach (ActivityEdge hRegionu in region.VratContainingEdges()) {
+                            if (hRegionu.VratId() == h.VratId()) {
+                                jeVRegione = true;
                             }
                         }
-                        if (suKoroincoming) {
+                        if (jeVRegione) {
                             jeVstupny = false;
                         }
                     }
