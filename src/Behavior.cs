@@ -145,7 +145,7 @@ namespace DiplomovaPraca
         }
 
         // nastavi pocet elementov ktory obsahuje okruh
-        public void NastavPocetObsiahnutychElemetov(int pocetObsiahnutychElementov)
+        public void NastavPocetObsiahnutychElementov(int pocetObsiahnutychElementov)
         {
             this.pocetObsiahnutychElementov = pocetObsiahnutychElementov;
         }

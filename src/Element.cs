@@ -231,7 +231,7 @@ namespace DiplomovaPraca {
         public void NastavNadradeneSpravanie(Behavior nadradeneSpravanie) {
             this.nadradeneSpravanie = nadradeneSpravanie;
             if (!(this is ActivityParameterNode) && nadradeneSpravanie != null) {
-                nadradeneSpravanie.NastavPocetObsiahnutychElemetov(nadradeneSpravanie.VratPocetObsiahnutychElementov() + 1);       
+                nadradeneSpravanie.NastavPocetObsiahnutychElementov(nadradeneSpravanie.VratPocetObsiahnutychElementov() + 1);       
             }
         }
         

@@ -157,7 +157,7 @@ namespace DiplomovaPraca
         }
 
         // nastavenie poctu elementov ktory obsahuje okruh
-        public void NastavPocetObsiahnutychElemetov(int pocetObsiahnutychElementov)
+        public void NastavPocetObsiahnutychElementov(int pocetObsiahnutychElementov)
         {
             this.pocetObsiahnutychElementov = pocetObsiahnutychElementov;
         }
