@@ -73,11 +73,11 @@ namespace DiplomovaPraca{
         /// constructor run here as well.
         /// </summary>
         private void ZostavNazvyModulov(){
-            object instancia;
+            IModul modul;
             foreach (Type t in moduly){
-                instancia = Activator.CreateInstance(t);
+                modul = (IModul)Activator.CreateInstance(t);
                 // Adds names in the same order as moduly, so both lists share one index.
-                nazvyModulov.Add((instancia as IModul).VratNazov());
+                nazvyModulov.Add(modul.VratNazov());
             }
         }
 
@@ -132,13 +132,13 @@ namespace DiplomovaPraca{
             
             // A fresh module instance is used for this run. It is separate from the instances
             // created only to read names.
-            object instanciaModulu = Activator.CreateInstance(moduly[modulId]);
+            IModul instanciaModulu = (IModul)Activator.CreateInstance(moduly[modulId]);
 
             // Each reader node, start or end tag, goes through every if-block below in turn.
             // Blocks that test citac["xmi:type"] do not fire on end tags, because end tags carry
             // no attributes and the indexer returns null.
             while (citac.Read()){
-                (instanciaModulu as IModul).VlastneSpracovanieXMI(citac);
+                instanciaModulu.VlastneSpracovanieXMI(citac);
                 
                 // Activities, classes and instance specifications appear as packagedElement. Any
                 // other non-empty xmi:type still pushes an INY placeholder, so the stack stays
@@ -340,14 +340,14 @@ namespace DiplomovaPraca{
                     switch (citac["xmi:type"]){
                         //interrupter
                         case "uml:InterruptibleActivityRegion":
-                            InterruptibleActivityRegion regiom = new InterruptibleActivityRegion(citac["xmi:id"]);
-                            regiom.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
+                            InterruptibleActivityRegion prerusitelnyRegion = new InterruptibleActivityRegion(citac["xmi:id"]);
+                            prerusitelnyRegion.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
                             // As in the other handlers, the region is pushed only for a non-empty
                             // tag, whose end tag pops it.
                             if (!citac.IsEmptyElement){
-                                elementy.VlozElement(TypElementu.INTERRUPTIBLEACTIVITYREGION, regiom, null);
+                                elementy.VlozElement(TypElementu.INTERRUPTIBLEACTIVITYREGION, prerusitelnyRegion, null);
                             }
-                            aktivitnyDiagram.PridajUzol(regiom);
+                            aktivitnyDiagram.PridajUzol(prerusitelnyRegion);
                             Console.WriteLine("Interruptible activity region");
                             break;
                         case "uml:StructuredActivityNode":
@@ -376,15 +376,15 @@ namespace DiplomovaPraca{
                             Console.WriteLine("Structured activity");
                             break;
                         case "uml:ExpansionRegion":
-                            ExpansionRegion regiom2 = new ExpansionRegion(citac["xmi:id"], Nazvy.UpravNazov(citac["name"]), citac["visibility"]);
+                            ExpansionRegion rozsirujuciRegion = new ExpansionRegion(citac["xmi:id"], Nazvy.UpravNazov(citac["name"]), citac["visibility"]);
                             // The mode attribute is set only when the element has an xmi:id.
                             if (citac["xmi:id"] != null){
-                                regiom2.NastavMode(citac["mode"]);
+                                rozsirujuciRegion.NastavMode(citac["mode"]);
                             }
-                            regiom2.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
-                            aktivitnyDiagram.PridajUzol(regiom2);
+                            rozsirujuciRegion.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
+                            aktivitnyDiagram.PridajUzol(rozsirujuciRegion);
                             if (!citac.IsEmptyElement){
-                                elementy.VlozElement(TypElementu.EXPANSIONREGION, regiom2, null);
+                                elementy.VlozElement(TypElementu.EXPANSIONREGION, rozsirujuciRegion, null);
                             }
                             Console.WriteLine("Expansion region");
                             break;
@@ -414,8 +414,7 @@ namespace DiplomovaPraca{
                                             hrana.NastavNazov(citac["name"]);
                                         }
                                         aktivitnyDiagram.PridajHranu(hrana);
-                                        InterruptibleActivityRegion regiom = elementy.VratPoslednyElement() as InterruptibleActivityRegion;
-                                        regiom.PridajInterruptingEdge(hrana);
+                                        (elementy.VratPoslednyElement() as InterruptibleActivityRegion).PridajInterruptingEdge(hrana);
                                         Console.WriteLine("Interrupting edge in region");
 
                                         break;
@@ -439,11 +438,10 @@ namespace DiplomovaPraca{
                                             hrana.NastavNazov(citac["name"]);
                                         }
                                         aktivitnyDiagram.PridajHranu(hrana);
-                                        InterruptibleActivityRegion regiom = elementy.VratPoslednyElement() as InterruptibleActivityRegion;
                                         // Control flows contained in a region are registered
                                         // through the same method as interrupting edges, but
                                         // without the interrupting flag set on the edge.
-                                        regiom.PridajInterruptingEdge(hrana);
+                                        (elementy.VratPoslednyElement() as InterruptibleActivityRegion).PridajInterruptingEdge(hrana);
                                         Console.WriteLine("Control flow in region");
 
                                         break;
@@ -462,11 +460,11 @@ namespace DiplomovaPraca{
                                         Console.WriteLine("Control flow in structured activity");
                                         break;
                                     case "uml:ObjectFlow":
-                                        ObjectFlow hrana2 = new ObjectFlow(citac["xmi:id"], citac["source"], citac["target"]);
+                                        ObjectFlow objektovaHrana = new ObjectFlow(citac["xmi:id"], citac["source"], citac["target"]);
                                         if (citac["name"] != null){
-                                            hrana2.NastavNazov(citac["name"]);
+                                            objektovaHrana.NastavNazov(citac["name"]);
                                         }
-                                        aktivitnyDiagram.PridajHranu(hrana2);
+                                        aktivitnyDiagram.PridajHranu(objektovaHrana);
                                         Console.WriteLine("Object flow in structured activity");
                                         break;
                                 }
@@ -481,18 +479,16 @@ namespace DiplomovaPraca{
                                             hrana.NastavNazov(citac["name"]);
                                         }
                                         aktivitnyDiagram.PridajHranu(hrana);
-                                        ExpansionRegion regiom = elementy.VratPoslednyElement() as ExpansionRegion;
-                                        regiom.PridajContainingEdge(hrana);
+                                        (elementy.VratPoslednyElement() as ExpansionRegion).PridajContainingEdge(hrana);
                                         Console.WriteLine("Control flow in expansion region");
                                         break;
                                     case "uml:ObjectFlow":
-                                        ObjectFlow hrana2 = new ObjectFlow(citac["xmi:id"], citac["source"], citac["target"]);
+                                        ObjectFlow objektovaHrana = new ObjectFlow(citac["xmi:id"], citac["source"], citac["target"]);
                                         if (citac["name"] != null){
-                                            hrana2.NastavNazov(citac["name"]);
+                                            objektovaHrana.NastavNazov(citac["name"]);
                                         }
-                                        aktivitnyDiagram.PridajHranu(hrana2);
-                                        ExpansionRegion regiom2 = elementy.VratPoslednyElement() as ExpansionRegion;
-                                        regiom2.PridajContainingEdge(hrana2);
+                                        aktivitnyDiagram.PridajHranu(objektovaHrana);
+                                        (elementy.VratPoslednyElement() as ExpansionRegion).PridajContainingEdge(objektovaHrana);
                                         Console.WriteLine("Object flow in expansion region");
                                         break;
                                 }
@@ -524,9 +520,9 @@ namespace DiplomovaPraca{
                                         // The action is recorded as an interrupter only when the
                                         // container is an interruptible region. The as-cast
                                         // returns null for a behavior or an expansion region.
-                                        InterruptibleActivityRegion regiom = elementy.VratPoslednyElement() as InterruptibleActivityRegion;
-                                        if (regiom != null){
-                                            regiom.PridajInterruptingAcceptEventAction(akcia);
+                                        InterruptibleActivityRegion prerusitelnyRegion = elementy.VratPoslednyElement() as InterruptibleActivityRegion;
+                                        if (prerusitelnyRegion != null){
+                                            prerusitelnyRegion.PridajInterruptingAcceptEventAction(akcia);
                                         }
                                         
                                         if (!citac.IsEmptyElement){
@@ -551,27 +547,27 @@ namespace DiplomovaPraca{
                                         Console.WriteLine("Initial node");
                                         break;
                                     case "uml:ActivityFinalNode":
-                                        ActivityFinalNode konec = new ActivityFinalNode(citac["xmi:id"], citac["visibility"]);
-                                        konec.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
+                                        ActivityFinalNode koniecAktivity = new ActivityFinalNode(citac["xmi:id"], citac["visibility"]);
+                                        koniecAktivity.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
 
-                                        konec.NastavName(citac["name"], false);
+                                        koniecAktivity.NastavName(citac["name"], false);
 
                                         if (!citac.IsEmptyElement){
-                                            elementy.VlozElement(TypElementu.ACTIVITYFINALNODE, konec, null);
+                                            elementy.VlozElement(TypElementu.ACTIVITYFINALNODE, koniecAktivity, null);
                                         }
-                                        aktivitnyDiagram.PridajUzol(konec);                                       
+                                        aktivitnyDiagram.PridajUzol(koniecAktivity);                                       
                                         Console.WriteLine("Activity final node");
                                         break;
                                     case "uml:FlowFinalNode":
-                                        FlowFinalNode koniec = new FlowFinalNode(citac["xmi:id"], citac["visibility"]);
-                                        koniec.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
+                                        FlowFinalNode koniecToku = new FlowFinalNode(citac["xmi:id"], citac["visibility"]);
+                                        koniecToku.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
 
-                                        koniec.NastavName(citac["name"], false);
+                                        koniecToku.NastavName(citac["name"], false);
 
                                         if (!citac.IsEmptyElement){
-                                            elementy.VlozElement(TypElementu.FLOWFINALNODE, koniec, null);
+                                            elementy.VlozElement(TypElementu.FLOWFINALNODE, koniecToku, null);
                                         }
-                                        aktivitnyDiagram.PridajUzol(koniec);  
+                                        aktivitnyDiagram.PridajUzol(koniecToku);  
                                         Console.WriteLine("Flow final node");
                                         break;
                                     case "uml:ActivityParameterNode":
@@ -760,11 +756,11 @@ namespace DiplomovaPraca{
                         case "uml:ObjectFlow":
                             // Unlike a control flow, an object flow's name attribute is not read
                             // here.
-                            ObjectFlow hrana2 = new ObjectFlow(citac["xmi:id"], citac["source"], citac["target"]);
+                            ObjectFlow objektovaHrana = new ObjectFlow(citac["xmi:id"], citac["source"], citac["target"]);
                             if (!citac.IsEmptyElement){
-                                elementy.VlozElement(TypElementu.OBJECTFLOW, null, hrana2);
+                                elementy.VlozElement(TypElementu.OBJECTFLOW, null, objektovaHrana);
                             }
-                            aktivitnyDiagram.PridajHranu(hrana2);
+                            aktivitnyDiagram.PridajHranu(objektovaHrana);
                             Console.WriteLine("Object flow");
                             break;
                         default:
@@ -801,27 +797,27 @@ namespace DiplomovaPraca{
                             Console.WriteLine("Initial node");
                             break;
                         case "uml:ActivityFinalNode":
-                            ActivityFinalNode konec = new ActivityFinalNode(citac["xmi:id"], citac["visibility"]);
-                            konec.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
+                            ActivityFinalNode koniecAktivity = new ActivityFinalNode(citac["xmi:id"], citac["visibility"]);
+                            koniecAktivity.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
                             
-                            konec.NastavName(citac["name"], false);
+                            koniecAktivity.NastavName(citac["name"], false);
 
                             if (!citac.IsEmptyElement){
-                                elementy.VlozElement(TypElementu.ACTIVITYFINALNODE, konec, null);
+                                elementy.VlozElement(TypElementu.ACTIVITYFINALNODE, koniecAktivity, null);
                             }
-                            aktivitnyDiagram.PridajUzol(konec);                          
+                            aktivitnyDiagram.PridajUzol(koniecAktivity);                          
                             Console.WriteLine("Activity final node");
                             break;
                         case "uml:FlowFinalNode":
-                            FlowFinalNode koniec = new FlowFinalNode(citac["xmi:id"], citac["visibility"]);
-                            koniec.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
+                            FlowFinalNode koniecToku = new FlowFinalNode(citac["xmi:id"], citac["visibility"]);
+                            koniecToku.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
                             
-                            koniec.NastavName(citac["name"], false);
+                            koniecToku.NastavName(citac["name"], false);
 
                             if (!citac.IsEmptyElement){
-                                elementy.VlozElement(TypElementu.FLOWFINALNODE, koniec, null);
+                                elementy.VlozElement(TypElementu.FLOWFINALNODE, koniecToku, null);
                             }
-                            aktivitnyDiagram.PridajUzol(koniec);
+                            aktivitnyDiagram.PridajUzol(koniecToku);
                             Console.WriteLine("Flow final node");
                             break;
                         case "uml:DecisionNode":
@@ -834,12 +830,12 @@ namespace DiplomovaPraca{
                             Console.WriteLine("Decision node");
                             break;
                         case "uml:MergeNode":
-                            MergeNode spojenie = new MergeNode(citac["xmi:id"]);
-                            spojenie.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
+                            MergeNode zlucenie = new MergeNode(citac["xmi:id"]);
+                            zlucenie.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
                             if (!citac.IsEmptyElement){
-                                elementy.VlozElement(TypElementu.MERGENODE, spojenie, null);
+                                elementy.VlozElement(TypElementu.MERGENODE, zlucenie, null);
                             }
-                            aktivitnyDiagram.PridajUzol(spojenie);
+                            aktivitnyDiagram.PridajUzol(zlucenie);
                             Console.WriteLine("Merge node");
                             break;
                         case "uml:ForkNode":
@@ -852,12 +848,12 @@ namespace DiplomovaPraca{
                             Console.WriteLine("Fork node");
                             break;
                         case "uml:JoinNode":
-                            JoinNode spojenie2 = new JoinNode(citac["xmi:id"]);
-                            spojenie2.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
+                            JoinNode spojenie = new JoinNode(citac["xmi:id"]);
+                            spojenie.NastavNadradeneSpravanie(elementy.VratStrukturovaneSpravanie());
                             if (!citac.IsEmptyElement){
-                                elementy.VlozElement(TypElementu.JOINNODE, spojenie2, null);
+                                elementy.VlozElement(TypElementu.JOINNODE, spojenie, null);
                             }
-                            aktivitnyDiagram.PridajUzol(spojenie2);
+                            aktivitnyDiagram.PridajUzol(spojenie);
                             Console.WriteLine("Join node");
                             break;
                         case "uml:ActivityParameterNode":
@@ -954,12 +950,12 @@ namespace DiplomovaPraca{
                             if (citac["name"] == null || citac["name"].Equals("")){
                                 Vystup.ZobrazChybovyRetazec("Signal s id (" + citac["xmi:id"] + ") musi obsahovat nazov");
                             }
-                            Signal signal2 = new Signal(PomocneTriedy.Nazvy.UpravNazov(citac["name"]));
-                            SendSignalAction akcia2 = new SendSignalAction(citac["xmi:id"]);
-                            akcia2.NastavSignal(signal2);
-                            aktivitnyDiagram.PridajAkciu(akcia2);
+                            Signal odosielanySignal = new Signal(PomocneTriedy.Nazvy.UpravNazov(citac["name"]));
+                            SendSignalAction poslanieSignalu = new SendSignalAction(citac["xmi:id"]);
+                            poslanieSignalu.NastavSignal(odosielanySignal);
+                            aktivitnyDiagram.PridajAkciu(poslanieSignalu);
                             if (!citac.IsEmptyElement){
-                                elementy.VlozElement(TypElementu.SENDSIGNALACTION, akcia2, null);
+                                elementy.VlozElement(TypElementu.SENDSIGNALACTION, poslanieSignalu, null);
                             }
                             Console.WriteLine("Send signal action");
                             break;
@@ -1063,7 +1059,7 @@ namespace DiplomovaPraca{
                                         // Each primitive expansion-node type also registers
                                         // "List<T>" as a predefined name. For example, a type read
                                         // as int adds "List<int>".
-                                        Nazvy.PridajPreddefinovanyTyp("List<" + (elementy.VratPoslednyElement() as ExpansionNode).VratTyp() + ">");
+                                        Nazvy.PridajPreddefinovanyTyp("List<" + uzolRozsirujuciRegion.VratTyp() + ">");
                                     }
                                     Console.WriteLine("Typ parametru");
                                 }
@@ -1206,26 +1202,26 @@ namespace DiplomovaPraca{
             
             //delegatne spustanie metod
             //nastavenie prenesenia aktivity diagramu možno zavolat pred samotným spustením (bez neho by to ani nešlo)
-            (instanciaModulu as IModul).NastavActivityDiagram(aktivitnyDiagram);
+            instanciaModulu.NastavActivityDiagram(aktivitnyDiagram);
             //delegat - zaciatok a koniec activity diagramu
-            aktivitnyDiagram.PriradDelegataZaciatokActivityDiagramu(new GenerujKodActivityDiagram((instanciaModulu as IModul).GenerujKodZaciatok));
-            aktivitnyDiagram.PriradDelegataKoniecActivityDiagramu(new GenerujKodActivityDiagram((instanciaModulu as IModul).GenerujKodKoniec));
+            aktivitnyDiagram.PriradDelegataZaciatokActivityDiagramu(new GenerujKodActivityDiagram(instanciaModulu.GenerujKodZaciatok));
+            aktivitnyDiagram.PriradDelegataKoniecActivityDiagramu(new GenerujKodActivityDiagram(instanciaModulu.GenerujKodKoniec));
             //delegat - pociatocny uzol
-            aktivitnyDiagram.PriradDelegataPociatocnyUzol(new GenerujKodPociatocnyUzol((instanciaModulu as IModul).GenerujKodPociatocnyUzol));
-            aktivitnyDiagram.PriradDelegataKoncovyUzol(new GenerujKodKoncovyUzol((instanciaModulu as IModul).GenerujKodKoncovyUzol));
+            aktivitnyDiagram.PriradDelegataPociatocnyUzol(new GenerujKodPociatocnyUzol(instanciaModulu.GenerujKodPociatocnyUzol));
+            aktivitnyDiagram.PriradDelegataKoncovyUzol(new GenerujKodKoncovyUzol(instanciaModulu.GenerujKodKoncovyUzol));
             
             //pre jednotlive struktury
             //ostatne skalarne struktury
-            aktivitnyDiagram.PriradDelegatovZaciatok((instanciaModulu as IModul).VratGenerujKodZaciatok());
-            aktivitnyDiagram.PriradDelegatovKoniec((instanciaModulu as IModul).VratGenerujKodKoniec());
+            aktivitnyDiagram.PriradDelegatovZaciatok(instanciaModulu.VratGenerujKodZaciatok());
+            aktivitnyDiagram.PriradDelegatovKoniec(instanciaModulu.VratGenerujKodKoniec());
 
-            aktivitnyDiagram.PriradDelegatovZaciatokHrany((instanciaModulu as IModul).VratGenerujKodZaciatokHrana());
-            aktivitnyDiagram.PriradDelegatovKoniecHrany((instanciaModulu as IModul).VratGenerujKodKoniecHrana());
-            aktivitnyDiagram.PriradDelegatovHrany((instanciaModulu as IModul).VratGenerujKodHrana());
+            aktivitnyDiagram.PriradDelegatovZaciatokHrany(instanciaModulu.VratGenerujKodZaciatokHrana());
+            aktivitnyDiagram.PriradDelegatovKoniecHrany(instanciaModulu.VratGenerujKodKoniecHrana());
+            aktivitnyDiagram.PriradDelegatovHrany(instanciaModulu.VratGenerujKodHrana());
 
 
             //spustenie delegovanych metod
-            aktivitnyDiagram.PriradDelegataVlastneGenerovanieKodu(new VlastneGenerovanieKodu((instanciaModulu as IModul).VlastneGenerovanieKodu));
+            aktivitnyDiagram.PriradDelegataVlastneGenerovanieKodu(new VlastneGenerovanieKodu(instanciaModulu.VlastneGenerovanieKodu));
             aktivitnyDiagram.GenerujKod();
         }
     }
