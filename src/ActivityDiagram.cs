@@ -442,9 +442,9 @@ namespace DiplomovaPraca
                     Generuj(uzly[i], false, (uzly[i] as InitialNode).VratSpravanie());
                     for (int j = uzlyCakajuceNaVsetkyVstupy.Count; j > 0 && uzlyCakajuceNaVsetkyVstupy.Count > 0; j--)
                     {
-                        GenerovanieElementu element = uzlyCakajuceNaVsetkyVstupy[0];
+                        GenerovanieElementu cakajuciElement = uzlyCakajuceNaVsetkyVstupy[0];
                         uzlyCakajuceNaVsetkyVstupy.RemoveAt(0);
-                        Generuj(element.VratElement(), element.VratLokalne(), element.VratSpravanie());
+                        Generuj(cakajuciElement.VratElement(), cakajuciElement.VratLokalne(), cakajuciElement.VratSpravanie());
                     }
                     GenerujKodKoncovyUzol(uzly[i] as InitialNode);
                 }
@@ -490,9 +490,9 @@ namespace DiplomovaPraca
         {
             for (int i = uzlyCakajuceNaVsetkyVstupy.Count; i > 0 && uzlyCakajuceNaVsetkyVstupy.Count > 0; i--)
             {
-                GenerovanieElementu element1 = uzlyCakajuceNaVsetkyVstupy[0];
+                GenerovanieElementu cakajuciElement = uzlyCakajuceNaVsetkyVstupy[0];
                 uzlyCakajuceNaVsetkyVstupy.RemoveAt(0);
-                Generuj(element1.VratElement(), element1.VratLokalne(), element1.VratSpravanie());
+                Generuj(cakajuciElement.VratElement(), cakajuciElement.VratLokalne(), cakajuciElement.VratSpravanie());
             }
             if (element is ActivityParameterNode)
             {
@@ -515,24 +515,24 @@ namespace DiplomovaPraca
                 {
                     if (element is JoinNode && vlakna.Count > 0)
                     {
-                        List<string> pomoc = new List<string>();
+                        List<string> otvoreneForky = new List<string>();
                         foreach (string identifikator in vlakna)
                         {
                             if (identifikator != "-1")
                             {
-                                pomoc.Add(identifikator);
+                                otvoreneForky.Add(identifikator);
                             }
                             else
                             {
-                                if (pomoc.Count > 0)
+                                if (otvoreneForky.Count > 0)
                                 {
-                                    pomoc.RemoveAt(pomoc.Count - 1);
+                                    otvoreneForky.RemoveAt(otvoreneForky.Count - 1);
                                 }
                             }
                         }
-                        if (pomoc.Count > 0)
+                        if (otvoreneForky.Count > 0)
                         {
-                            (element as JoinNode).NastavOdpovedajuciFork(pomoc[pomoc.Count - 1]);
+                            (element as JoinNode).NastavOdpovedajuciFork(otvoreneForky[otvoreneForky.Count - 1]);
                         }
                     }
                     if (element.VratPocetUskutocnenychVstupov() < element.VratPocetPotrebnychVstupov())
