@@ -52,12 +52,12 @@ namespace DiplomovaPraca
         /// </summary>
         public String VratIndentaciu()
         {
-            String indentacia = "";
-            for (int i = 0; i < this.indentacia; i++)
+            String odsadenie = "";
+            for (int i = 0; i < indentacia; i++)
             {
-                indentacia += '\t';
+                odsadenie += '\t';
             }
-            return indentacia;
+            return odsadenie;
         }
 
         public void NastavActivityDiagram(ActivityDiagram ad)
@@ -109,7 +109,6 @@ namespace DiplomovaPraca
             //- kód je generovaný iba pre spráanie ktoré existujú na diagrame (spráanie je definované v CallBehaviorAction)
             foreach (Behavior spravanie in ad.VratSpravania())
             {
-                spravanie.VratCallBehaviorAction().VratPocetVstupnychParametrov();
                 int pocetVystupnychPar = spravanie.VratCallBehaviorAction().VratPocetVystupnychParametrov();
                 String typPoslednehoVystupnehoPar = spravanie.VratCallBehaviorAction().VratTypPoslednehoVystupnehoParametru();
 
@@ -350,7 +349,6 @@ namespace DiplomovaPraca
                 // removed were already opened and closed elsewhere.
                 if (nazvySpravani.Contains(spravanie.VratName()))
                 {
-                    int pocetVstPar = spravanie.VratCallBehaviorAction().VratPocetVstupnychParametrov();
                     int pocetVystupnychPar = spravanie.VratCallBehaviorAction().VratPocetVystupnychParametrov();
                     String typPoslednehoVystupnehoPar = spravanie.VratCallBehaviorAction().VratTypPoslednehoVystupnehoParametru();
 
@@ -430,7 +428,7 @@ namespace DiplomovaPraca
                                             // when every data input of this behavior's call is
                                             // already filled. Otherwise its arguments would not
                                             // exist yet.
-                                            if ((spravanie.VratCallBehaviorAction() as CallBehaviorAction).SuNaplneneVsetkyDatoveVstupy())
+                                            if (spravanie.VratCallBehaviorAction().SuNaplneneVsetkyDatoveVstupy())
                                             {
                                                 ad.Generuj((edge.VratTarget() as ActivityParameterNode).VratSpravanie().VratCallBehaviorAction(), false, spravanie);
                                             }
@@ -517,9 +515,6 @@ namespace DiplomovaPraca
                 indentacia--;
                 Vystup.ZobrazRetazec(VratIndentaciu() + "}", cielovySubor);
             }
-
-            int pocetVstPar = initialNode.VratSpravanie().VratCallBehaviorAction().VratPocetVstupnychParametrov();
-            int pocetVystupnychPar = initialNode.VratSpravanie().VratCallBehaviorAction().VratPocetVystupnychParametrov();
 
             String parametre = "";
             int pocetVstupnychParametrov = initialNode.VratSpravanie().VratCallBehaviorAction().VratPocetVstupnychParametrov();
@@ -925,9 +920,7 @@ namespace DiplomovaPraca
                     // again inside the while body.
                     for (int i = 1; i < (hrana as ControlFlow).zoznamUzlovNaCykle.Count; i++)
                     {
-                        Element eu = (hrana as ControlFlow).zoznamUzlovNaCykle[i];
-                        ActivityEdge eh = (hrana as ControlFlow).zoznamHranNaCykle[i];
-                        ad.VynulujUzol(eu);
+                        ad.VynulujUzol((hrana as ControlFlow).zoznamUzlovNaCykle[i]);
                     }
                     (hrana as ControlFlow).NastavNulovanyCyklus(true);
                 }
@@ -993,7 +986,7 @@ namespace DiplomovaPraca
                 indentacia--;
                 Vystup.ZobrazRetazec(VratIndentaciu() + "}", cielovySubor);
                 Vystup.ZobrazRetazec(VratIndentaciu() + ");", cielovySubor);
-                Vystup.ZobrazRetazec(VratIndentaciu() + String.Format("{0}.Start();", vlakna[hrana].ToString()), cielovySubor);
+                Vystup.ZobrazRetazec(VratIndentaciu() + String.Format("{0}.Start();", vlakna[hrana]), cielovySubor);
             }
         }
 
@@ -1034,7 +1027,7 @@ namespace DiplomovaPraca
                         indentacia--;
                         Vystup.ZobrazRetazec(VratIndentaciu() + "}", cielovySubor);
                         Vystup.ZobrazRetazec(VratIndentaciu() + ");", cielovySubor);
-                        Vystup.ZobrazRetazec(VratIndentaciu() + String.Format("{0}.Start();", vlaknaGenerovanie[edge].ToString()), cielovySubor);
+                        Vystup.ZobrazRetazec(VratIndentaciu() + String.Format("{0}.Start();", vlaknaGenerovanie[edge]), cielovySubor);
                         odstranHrany.Add(edge);
                     }
                 }
@@ -1047,7 +1040,7 @@ namespace DiplomovaPraca
                 foreach (ActivityEdge ed in fn.outgoing)
                 {
                     if (this.vlakna.ContainsKey(ed))
-                        Vystup.ZobrazRetazec(VratIndentaciu() + String.Format("{0}.Join();", vlakna[ed].ToString()), cielovySubor);
+                        Vystup.ZobrazRetazec(VratIndentaciu() + String.Format("{0}.Join();", vlakna[ed]), cielovySubor);
                 }
             }
         }
@@ -1146,7 +1139,6 @@ namespace DiplomovaPraca
                     // A wrapper source is read through the field named after the node.
                     if (edge is ObjectFlow && edge.VratSource() is ExpansionNode)
                     {
-                        zdrojovy = null;
                         zdrojovy = (edge.VratSource() as ExpansionNode).VratSpravanie();    //spráanie
                         if (zdrojovy == null)
                             zdrojovy = (edge.VratSource() as ExpansionNode).VratRegion();     //expansion region
@@ -1217,15 +1209,15 @@ namespace DiplomovaPraca
                 foreach (ActivityEdge edge in er_vst.outgoing)
                 {
                     Element arg = edge.VratTarget();
-                    bool test = false;
+                    bool jeVystup = false;
                     // Edges that go straight to an output of the region are skipped here and
                     // handled as Add calls below.
                     foreach (ExpansionNode ern in er.VratVystupneParametre())
                     {
                         if (arg.VratId() == ern.VratId())
-                            test = true;
+                            jeVystup = true;
                     }
-                    if (!test)
+                    if (!jeVystup)
                     {
                         //generovanie spráaní iba ak nie je nevygenerované
                         if (arg is ActivityParameterNode)
@@ -1277,31 +1269,30 @@ namespace DiplomovaPraca
                     {
                         if (edge is ObjectFlow && edge.VratSource() is ActivityParameterNode)
                         {
-                            Element nazovERVstupuVst = null;
-                            nazovERVstupuVst = (edge.VratSource() as ActivityParameterNode).VratSpravanie();
-                            if (nazovERVstupuVst != null)
+                            Element zdrojoveSpravanie = (edge.VratSource() as ActivityParameterNode).VratSpravanie();
+                            if (zdrojoveSpravanie != null)
                             {
-                                if (Nazvy.JePreddefinovanyTyp(Nazvy.VratNazovVystupnejTriedy(nazovERVstupuVst)))
+                                if (Nazvy.JePreddefinovanyTyp(Nazvy.VratNazovVystupnejTriedy(zdrojoveSpravanie)))
                                 {
-                                    nazovERVstupuVstup = Nazvy.VratNazovVystupnehoObjektu(nazovERVstupuVst);
+                                    nazovERVstupuVstup = Nazvy.VratNazovVystupnehoObjektu(zdrojoveSpravanie);
                                 }
                                 else
-                                    nazovERVstupuVstup = Nazvy.VratNazovVystupnehoObjektu(nazovERVstupuVst) + "." + (edge.VratSource() as ActivityParameterNode).VratName();
+                                    nazovERVstupuVstup = Nazvy.VratNazovVystupnehoObjektu(zdrojoveSpravanie) + "." + (edge.VratSource() as ActivityParameterNode).VratName();
                                 Vystup.ZobrazRetazec(VratIndentaciu() + er_vyst_nazov + ".Add(" + nazovERVstupuVstup + ");", cielovySubor);
                             }
                         }
                         else if (edge is ObjectFlow && edge.VratSource() is ExpansionNode)
                         {
-                            bool je_jeden = false;
+                            bool jeVstupRegionu = false;
                             foreach (ExpansionNode ern in er.VratVstupneParametre())
                             {
                                 if (ern.VratId() == edge.VratSource().VratId())
-                                    je_jeden = true;
+                                    jeVstupRegionu = true;
                             }
                             // An output fed directly by the region's input copies each element as
                             // it is. Any other collection source is processed through the
                             // object-flow handler.
-                            if (je_jeden)
+                            if (jeVstupRegionu)
                             {
                                 nazovERVstupuVstup = Nazvy.VratNazovVystupnehoObjektu(edge.VratSource());
                                 Vystup.ZobrazRetazec(VratIndentaciu() + er_vyst_nazov + ".Add(" + nazovERVstupuVstup + ");", cielovySubor);
@@ -1577,7 +1568,7 @@ namespace DiplomovaPraca
         {
             AcceptEventAction aea = element as AcceptEventAction;
 
-            bool test = false;
+            bool maInstanciu = false;
             InstanceSpecification instSpecObj = null;
             String premennaDoKtorejNacitam = "";
 
@@ -1587,13 +1578,13 @@ namespace DiplomovaPraca
                 {
                     if (edge.VratSource() is InstanceSpecification)
                     {
-                        test = true;
+                        maInstanciu = true;
                         instSpecObj = edge.VratSource() as InstanceSpecification;
                         break;
                     }
                 }
             }
-            if (test)
+            if (maInstanciu)
             {
                 // The received message body is stored in a new uniquely named variable, registered
                 // under the instance so that later flows can use it.
@@ -1612,7 +1603,7 @@ namespace DiplomovaPraca
 
                 Vystup.ZobrazRetazec(VratIndentaciu() + "MessageQueue queue = new MessageQueue(@\".\\Private$\\" + (aea.VratTriggers()[0] as SignalEvent).VratSignalName() + "\");", cielovySubor);
                 Vystup.ZobrazRetazec(VratIndentaciu() + "Message msg = queue.Receive();", cielovySubor);
-                if (test)
+                if (maInstanciu)
                     Vystup.ZobrazRetazec(VratIndentaciu() + premennaDoKtorejNacitam + " = msg.Body as " + instSpecObj.VratTyp() + ";", cielovySubor);
 
                 indentacia--;
@@ -1624,7 +1615,7 @@ namespace DiplomovaPraca
         {
             SendSignalAction ssa = element as SendSignalAction;
 
-            bool test = false;
+            bool maInstanciu = false;
             InstanceSpecification instSpecObj = null;
             String premennaKtoruOdosielam = "";
 
@@ -1634,13 +1625,13 @@ namespace DiplomovaPraca
                 {
                     if (edge.VratTarget() is InstanceSpecification)
                     {
-                        test = true;
+                        maInstanciu = true;
                         instSpecObj = edge.VratTarget() as InstanceSpecification;
                         break;
                     }
                 }
             }
-            if (test)
+            if (maInstanciu)
             {
                 premennaKtoruOdosielam = instSpecObj.VratName();
                 Nazvy.PridajNazovVystupnehoObjektu(premennaKtoruOdosielam, instSpecObj);
@@ -1661,7 +1652,7 @@ namespace DiplomovaPraca
                 Vystup.ZobrazRetazec(VratIndentaciu() + "}", cielovySubor);
 
                 Vystup.ZobrazRetazec(VratIndentaciu() + "MessageQueue queue = new MessageQueue(@\".\\Private$\\" + signalName + "\");", cielovySubor);
-                if (test)
+                if (maInstanciu)
                     Vystup.ZobrazRetazec(VratIndentaciu() + "queue.Send(" + premennaKtoruOdosielam + ");", cielovySubor);
                 else
                     Vystup.ZobrazRetazec(VratIndentaciu() + "queue.Send(\"" + signalName + "\");", cielovySubor);
