@@ -43,8 +43,7 @@ namespace DiplomovaPraca
         {
             // Adds nothing to the base count; the override only keeps a place for an
             // action-specific rule.
-            int potrebne_vstupy = base.VratPocetPotrebnychVstupov();
-            return potrebne_vstupy;
+            return base.VratPocetPotrebnychVstupov();
         }
         /// <summary>
         /// Metoda sluzi, na zistenie, pocet vstupnych parametrov spravania, ktore je tato akcia volana.

@@ -131,7 +131,7 @@ namespace DiplomovaPraca
                         {
                             // Non-public and unknown ids both land here and are reported, not
                             // thrown.
-                            Vystup.ZobrazChybovyRetazec("Atribut s id(" + atributId.ToString() + ") je private a teda nie je mu mozne priradit hodnotu");
+                            Vystup.ZobrazChybovyRetazec("Atribut s id(" + atributId + ") je private a teda nie je mu mozne priradit hodnotu");
                         }
                     }
                 }
