@@ -1438,7 +1438,7 @@ namespace DiplomovaPraca
                     Element zdroj = (edge.VratSource() as ExpansionNode).VratSpravanie();
                     if (zdroj == null)
                         zdroj = (edge.VratSource() as ExpansionNode).VratRegion();
-                    ExpansionNode er = edge.VratSource() as ExpansionNode;
+                    ExpansionNode en = edge.VratSource() as ExpansionNode;
                     if (zdroj != null)
                     {
                         String premenna = Nazvy.VratNazovVystupnehoObjektu(edge.VratSource());
@@ -1450,7 +1450,7 @@ namespace DiplomovaPraca
                                 if ((zdroj as Behavior).VratVystupneParametre().Count == 1)
                                     Vystup.ZobrazRetazec(VratIndentaciu() + premenna + " " + priradit + " " + value.VratDefaultValue() + ";", cielovySubor);
                                 else
-                                    Vystup.ZobrazRetazec(VratIndentaciu() + premenna + "." + er.VratName() + " " + priradit + " " + value.VratDefaultValue() + ";", cielovySubor);
+                                    Vystup.ZobrazRetazec(VratIndentaciu() + premenna + "." + en.VratName() + " " + priradit + " " + value.VratDefaultValue() + ";", cielovySubor);
                             }
                             else if (zdroj is ExpansionRegion)
                                 Vystup.ZobrazChybovyRetazec(String.Format("ExpansionNode s id({0}) je iba na citanie", zdroj.VratId()));

@@ -168,7 +168,7 @@ namespace DiplomovaPraca
         {
             // True unless some input parameter is fed from a behaviour or action that has no
             // output object name yet.
-            bool vstupnaHranaAkoZdroj = true;
+            bool suNaplneneVsetkyVstupy = true;
 
             // v pripade ak hranu nastavuje nejaky datovy uzol musi byt vsetky uzly mat vstupne hrany
             foreach (ObjectNode o in VratVstupneParametre())
@@ -190,7 +190,7 @@ namespace DiplomovaPraca
                             // behaviour isn't generated yet, so this region has to wait.
                             if ((behaviorElementu != null) && ((PomocneTriedy.Nazvy.VratNazovVystupnehoObjektu(behaviorElementu) == null) || (PomocneTriedy.Nazvy.VratNazovVystupnehoObjektu(behaviorElementu).Equals(""))))
                             {
-                                vstupnaHranaAkoZdroj = false;
+                                suNaplneneVsetkyVstupy = false;
                                 break;
                             }
                         }
@@ -202,7 +202,7 @@ namespace DiplomovaPraca
                             // object name.
                             if ((zdrojovaAkcia != null) && ((PomocneTriedy.Nazvy.VratNazovVystupnehoObjektu(zdrojovaAkcia) == null) || (PomocneTriedy.Nazvy.VratNazovVystupnehoObjektu(zdrojovaAkcia).Equals(""))))
                             {
-                                vstupnaHranaAkoZdroj = false;
+                                suNaplneneVsetkyVstupy = false;
                                 break;
                             }
                         }
@@ -210,7 +210,7 @@ namespace DiplomovaPraca
                 }
             }
 
-            return vstupnaHranaAkoZdroj;
+            return suNaplneneVsetkyVstupy;
         }
     }
 }
